@@ -26,16 +26,16 @@ namespace QuickEntryMutliSkuPopup
         }
 
         /// <summary>
-        /// Written-back prices parse as whole integers only, so text with a decimal point such as
-        /// "12.50" fails and becomes zero.
+        /// Written-back prices parse as decimals, as Convert does, so "12.50" goes back as 12.50;
+        /// blank or non-numeric text becomes zero.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter,
             System.Globalization.CultureInfo culture)
         {
-            int result = 0;
+            decimal result = 0;
             if (value != null)
             {
-                if (int.TryParse(value.ToString(), out result))
+                if (decimal.TryParse(value.ToString(), out result))
                 {
                     return result;
                 }

@@ -24,9 +24,8 @@ namespace QuickEntryMutliSkuPopup
                 return Visibility.Collapsed;
             }
 
-            // IndexOf must be greater than zero, so a match at the very start of the string counts
-            // as not displayable.
-            bool isDisplayable = stringValue.IndexOf(dmlSourceForImage) > 0;
+            // A match anywhere in the string, its very start included, counts as displayable.
+            bool isDisplayable = stringValue.IndexOf(dmlSourceForImage) >= 0;
 
             // A "Collapsed" parameter inverts the match, but the vendor check above still
             // collapses regardless.
