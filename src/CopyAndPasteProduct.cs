@@ -162,11 +162,13 @@ namespace QuickEntryMutliSkuPopup
 
         /// <summary>
         /// Assigns through the public setters, so every copied quantity goes through setQty again
-        /// and a change notification fires for each property.
+        /// and a change notification fires for each property. The colour is copied after the name,
+        /// which resets it, and before the quantities, so setQty sees the copied row's colour.
         /// </summary>
         public void CopyFrom(CopyAndPasteProduct Product)
         {
             ProductfullName = Product.ProductfullName;
+            DataRowBackgroundColor = Product.DataRowBackgroundColor;
             column1 = Product.column1;
             column2 = Product.column2;
             column3 = Product.column3;

@@ -47,7 +47,7 @@ namespace QuickEntryMutliSkuPopup.Tests
         }
 
         [Fact]
-        public void CancelEditRestoresTheNameAndEndEditKeepsIt()
+        public void CancelEditRestoresTheSavedRowAndEndEditKeepsIt()
         {
             CopyAndPasteProduct row = new CopyAndPasteProduct { ProductfullName = "ABC" };
 
@@ -61,6 +61,14 @@ namespace QuickEntryMutliSkuPopup.Tests
             row.EndEdit();
             row.ProductfullName = null;
             Assert.Equal("GHI", row.ProductfullName);
+
+            row.DataRowBackgroundColor = "White";
+            row.column1 = "7";
+            row.BeginEdit();
+            row.ProductfullName = "JKL";
+            row.CancelEdit();
+            Assert.Equal("White", row.DataRowBackgroundColor);
+            Assert.Equal("7", row.column1);
         }
     }
 }
