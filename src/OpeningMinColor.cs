@@ -17,10 +17,10 @@ namespace QuickEntryMutliSkuPopup
         {
             Decimal openingTotal = 0;
             Decimal minimumOrder = 0;
-            // Both values must parse as decimals, so empty or non-numeric input skips the red
-            // check rather than throwing.
-            if (Decimal.TryParse(value[0].ToString(), out openingTotal)
-                && Decimal.TryParse(value[1].ToString(), out minimumOrder))
+            // Both values must parse as decimals, so null, empty or non-numeric input skips the
+            // red check rather than throwing.
+            if (Decimal.TryParse(System.Convert.ToString(value[0]), out openingTotal)
+                && Decimal.TryParse(System.Convert.ToString(value[1]), out minimumOrder))
             {
                 if (System.Convert.ToDecimal(value[0]) < System.Convert.ToDecimal(value[1]))
                     return new SolidColorBrush(Colors.Red);

@@ -51,7 +51,7 @@ namespace QuickEntryMutliSkuPopup
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             bool IsMandatoryToolTipDisplay = false;
-            if (values[0] != null && System.Windows.DependencyProperty.UnsetValue != values[1] && System.Windows.DependencyProperty.UnsetValue != values[2])
+            if (values[0] != null && System.Windows.DependencyProperty.UnsetValue != values[0] && System.Windows.DependencyProperty.UnsetValue != values[1] && System.Windows.DependencyProperty.UnsetValue != values[2])
             {
                 // Any of the three flags equal to 1 marks the item as needing a catalog.
                 if ((System.Convert.ToInt32(values[0]) == 1 || System.Convert.ToInt32(values[1]) == 1) || System.Convert.ToInt32(values[2]) == 1)

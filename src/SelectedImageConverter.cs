@@ -12,15 +12,13 @@ namespace QuickEntryMutliSkuPopup
 
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Grey single button is the default when value is null.
+            // Grey single button is the default when value is null or not a DataRow.
             string strPath = "Resources/Grey_Quantity_Button.png";
-            if (value != null)
+            if (value is DataRow)
             {
                 DataRow drProduct = null;
                 drProduct = value as DataRow;
                 DataRow dr = drProduct;
-                // GetChildRows is called on dr before the null check below, so a value that is not
-                // a DataRow throws here.
                 DataRow[] drVariants = dr.GetChildRows("Products");
                 bool blnImageWithShadow = false;
                 int iVariantCount = System.Convert.ToInt32(dr["ProductVariantCount"]);
@@ -73,8 +71,9 @@ namespace QuickEntryMutliSkuPopup
         public object Convert(object[] value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             string strPath = "Resources/Grey_Quantity_Button.png";
-            // value[0] is the selected flag, value[1] the product as a DataRowView or DataRow.
-            if (value[1] != null)
+            // value[0] is the selected flag, value[1] the product as a DataRowView or DataRow; any
+            // other value[1] keeps the grey button.
+            if (value[1] is DataRowView || value[1] is DataRow)
             {
                 DataRowView drvProduct = value[1] as DataRowView;
                 DataRow drProduct = null;

@@ -26,7 +26,7 @@ namespace QuickEntryMutliSkuPopup
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value != null && DBNull.Value != value)
+            if (value != null && DBNull.Value != value && !string.IsNullOrWhiteSpace(value.ToString()))
             {
                 DateTime t = System.Convert.ToDateTime(value);
                 // Empty or placeholder input goes back as 1/1/1900, so the source always receives
@@ -78,9 +78,10 @@ namespace QuickEntryMutliSkuPopup
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
             decimal dline = 0.0m;
-            // Both bindings must have resolved; while either is unset the result stays at zero.
-            if (values != null && values[1] != null && DependencyProperty.UnsetValue != values[0] &&
-                DependencyProperty.UnsetValue != values[1])
+            // Both bindings must have resolved to a value; while either is unset, null or DBNull
+            // the result stays at zero.
+            if (values != null && values[0] != null && values[1] != null && DependencyProperty.UnsetValue != values[0] &&
+                DependencyProperty.UnsetValue != values[1] && DBNull.Value != values[0] && DBNull.Value != values[1])
             {
                 // Both values are read through ToString, so a decimal, a double or a numeric
                 // string all work; non-numeric text throws a FormatException here.

@@ -141,8 +141,8 @@ namespace QuickEntryMutliSkuPopup
         {
             if (value !=null)
             {
-                // Replace all non-numeric characters with blank
-                value = Regex.Replace(value.ToString(), "[^0-9.]", "");
+                // Replace all non-numeric characters with blank; the minus sign stays
+                value = Regex.Replace(value.ToString(), "[^0-9.-]", "");
                 // convert to decimal
                 if (value.ToString().Trim().Length == 0)
                     value = 0;
