@@ -112,7 +112,7 @@ namespace XAMLUtility
         /// Hit-tests the centre point of the control and walks up from the element hit until it
         /// reaches a T. This depends on layout having run, since ActualWidth and ActualHeight are 0
         /// before that, and on something hit-testable lying at the centre. The method returns null
-        /// if nothing is hit.
+        /// if nothing is hit or no T lies above the element hit.
         /// </summary>
         public static T FindItemsPanel<T>(System.Windows.Controls.ItemsControl itemsControl)
             where T : ScrollViewer
@@ -123,7 +123,7 @@ namespace XAMLUtility
             if (result != null)
             {
                 DependencyObject dObj = result.VisualHit;
-                while (!(dObj is T))
+                while (dObj != null && !(dObj is T))
                     dObj = System.Windows.Media.VisualTreeHelper.GetParent(dObj);
                 return dObj as T;
             }
@@ -327,7 +327,7 @@ namespace XAMLUtility
                 System.Windows.Controls.Primitives.DataGridCellsPresenter cellsPresenter = FindVisualChild<System.Windows.Controls.Primitives.DataGridCellsPresenter>(row1, 0);
                 if (cellsPresenter == null)
                 {
-                    dataGrid.ScrollIntoView(row1, dataGrid.Columns[column]);
+                    dataGrid.ScrollIntoView(dataGrid.Items[row], dataGrid.Columns[column]);
 
                     cellsPresenter = FindVisualChild<System.Windows.Controls.Primitives.DataGridCellsPresenter>(row1, 0);
                 }
@@ -341,7 +341,7 @@ namespace XAMLUtility
                     if (cell1 == null)
                     {
                         // now try to bring into view and retreive the cell                    
-                        dataGrid.ScrollIntoView(row1, dataGrid.Columns[column]);
+                        dataGrid.ScrollIntoView(dataGrid.Items[row], dataGrid.Columns[column]);
                         cell1 = (System.Windows.Controls.DataGridCell)cellsPresenter.ItemContainerGenerator.ContainerFromIndex(column);
                     }
                 }
