@@ -72,22 +72,21 @@ namespace QuickEntryMutliSkuPopup
                         else
                         {
                             DataGridCell c1DataGridCell;
-                            // Example: with the current cell at row 2, column 1 of a four-column
-                            // grid and two clipboard rows of four cells each, rows 2 and 3 get
-                            // columns 1 to 3, and each row's fourth clipboard cell is skipped
-                            // because there is no column 4.
-                            int start_row_index = c1DataGrid.Rows.IndexOf(CurrentRow);
+                            // Example: with the first selected cell at row 2, column 1 of a
+                            // four-column grid and two clipboard rows of four cells each, rows 2
+                            // and 3 get columns 1 to 3, and each row's fourth clipboard cell is
+                            // skipped because there is no column 4.
+                            int start_row_index = c1DataGrid.Selection.SelectedCells[0].Row.Index;
                             int max_rows_index = c1DataGrid.Rows.Count - 1;
-                            int start_colums_index = c1DataGrid.Columns.IndexOf(CurrentColumn);
+                            int start_colums_index = c1DataGrid.Selection.SelectedCells[0].Column.Index;
                             int max_columns_index = c1DataGrid.Columns.Count;
                             int current_clipboardarray_rows_index = 0;
                             int col_index = 0;
                             int maxrowindex = 0;
                             int crntselectedcellsrowindex = 0;
 
-                            // The loop bounds come from CurrentRow and CurrentColumn, but the
-                            // cells written are addressed from the first selected cell's row and
-                            // column.
+                            // The loop bounds and the cells written both start from the first
+                            // selected cell's row and column.
                             c1DataGridCell = c1DataGrid.Selection.SelectedCells[0];
                             maxrowindex = c1DataGridCell.Row.Index;
                             crntselectedcellsrowindex = c1DataGridCell.Row.Index;
