@@ -195,8 +195,7 @@ namespace QuickEntryMutliSkuPopup
         /// </summary>
         public object Clone()
         {
-            CopyAndPasteProduct t = (CopyAndPasteProduct)MemberwiseClone();
-            return t;
+            return MemberwiseClone();
         }
 
         #endregion

@@ -82,13 +82,11 @@ namespace QuickEntryMutliSkuPopup
                             int max_columns_index = c1DataGrid.Columns.Count;
                             int current_clipboardarray_rows_index = 0;
                             int col_index = 0;
-                            int maxrowindex = 0;
                             int crntselectedcellsrowindex = 0;
 
                             // The loop bounds and the cells written both start from the first
                             // selected cell's row and column.
                             c1DataGridCell = c1DataGrid.Selection.SelectedCells[0];
-                            maxrowindex = c1DataGridCell.Row.Index;
                             crntselectedcellsrowindex = c1DataGridCell.Row.Index;
 
                             for (int rows_index = start_row_index; rows_index <= max_rows_index && current_clipboardarray_rows_index < clipboardArrayData.Count; rows_index++, current_clipboardarray_rows_index++, crntselectedcellsrowindex++)

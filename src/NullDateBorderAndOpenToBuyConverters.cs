@@ -45,18 +45,15 @@ namespace QuickEntryMutliSkuPopup
         {
             try
             {
-                SolidColorBrush mybrush;
                 // Both branches return the same brush, so the bound values never change the
                 // border.
                 if (values != null && values[0] != null && values[1] != null)
                 {
-                    mybrush = new SolidColorBrush(Colors.Transparent);
-                    return mybrush;
+                    return new SolidColorBrush(Colors.Transparent);
                 }
                 else
                 {
-                    mybrush = new SolidColorBrush(Colors.Transparent);
-                    return mybrush;
+                    return new SolidColorBrush(Colors.Transparent);
                 }
             }
             catch (Exception ex)

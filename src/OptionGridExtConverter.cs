@@ -24,7 +24,7 @@ namespace QuickEntryMutliSkuPopup
                 }
                 else if (System.Convert.ToInt32(values[2]) == 0 && System.Convert.ToInt32(values[1]) == 0)
                     Qty = 0;
-                decimal dPrice = System.Convert.ToDecimal(values[0]) * (decimal)System.Convert.ToInt32(Qty);
+                decimal dPrice = System.Convert.ToDecimal(values[0]) * Qty;
                 // A zero total shows blank rather than a zero currency string, e.g. price 4.50
                 // with both quantities 0.
                 if (dPrice != 0)

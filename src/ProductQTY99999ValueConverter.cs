@@ -87,14 +87,12 @@ namespace QuickEntryMutliSkuPopup
                 if (int.TryParse(value.ToString(), out result))
                 {
                     // Only the first source receives the parsed quantity.
-                    object[] bParams = { result };
-                    return bParams;
+                    return new object[] { result };
                 }
             }
 
 
-            object[] parameters = { 0 };
-            return parameters;
+            return new object[] { 0 };
 
         }
     }

@@ -65,7 +65,7 @@ namespace QuickEntryMutliSkuPopup
             {
                 case "ToolTip":
                     if (IsMandatoryToolTipDisplay)
-                        return System.Convert.ToString("This item requires a catalog.\nPlease select a catalog on the left to order this item.");
+                        return "This item requires a catalog.\nPlease select a catalog on the left to order this item.";
                     break;
                 case "IsEnabled":
                     // Ordering is disabled exactly when the catalog tooltip would show.

@@ -16,15 +16,13 @@ namespace QuickEntryMutliSkuPopup
             string strPath = "Resources/Grey_Quantity_Button.png";
             if (value is DataRow)
             {
-                DataRow drProduct = null;
-                drProduct = value as DataRow;
-                DataRow dr = drProduct;
-                DataRow[] drVariants = dr.GetChildRows("Products");
+                DataRow drProduct = value as DataRow;
+                DataRow[] drVariants = drProduct.GetChildRows("Products");
                 bool blnImageWithShadow = false;
-                int iVariantCount = System.Convert.ToInt32(dr["ProductVariantCount"]);
+                int iVariantCount = System.Convert.ToInt32(drProduct["ProductVariantCount"]);
                 // More than one variant switches to the shadow image, marking a product with
                 // several variants.
-                if (dr != null && iVariantCount > 1)
+                if (drProduct != null && iVariantCount > 1)
                 {
                     strPath = "Resources/Grey_Quantity_Button_Shadow.png";
                     blnImageWithShadow = true;
@@ -84,11 +82,10 @@ namespace QuickEntryMutliSkuPopup
                 else
                     drProduct = drvProduct.Row;
 
-                DataRow dr = drProduct;
-                DataRow[] drVariants = dr.GetChildRows("Products");
+                DataRow[] drVariants = drProduct.GetChildRows("Products");
                 bool blnImageWithShadow = false;
-                int iVariantCount = System.Convert.ToInt32(dr["ProductVariantCount"]);
-                if (dr != null && iVariantCount > 1)
+                int iVariantCount = System.Convert.ToInt32(drProduct["ProductVariantCount"]);
+                if (drProduct != null && iVariantCount > 1)
                 {
                     strPath = "Resources/Grey_Quantity_Button_Shadow.png";
                     blnImageWithShadow = true;

@@ -45,7 +45,7 @@ namespace QuickEntryMutliSkuPopup
             if (value != null && Int32.TryParse(value.ToString(), out val))
             {
                 // Doubles the pane value back to slider scale, e.g. 3 becomes 6.
-                return System.Convert.ToInt32(val * 2);
+                return val * 2;
             }
             else
             {

@@ -275,7 +275,7 @@ namespace XAMLUtility
             try
             {
                 str = str.Trim();
-                int n = int.Parse(str);
+                int.Parse(str);
                 return true;
             }
             catch { return false; }
