@@ -17,9 +17,9 @@ namespace QuickEntryMutliSkuPopup
         /// Every fifth row, at i = 0, 5, 10 and so on, gets a four-character name that fails the
         /// length rule, so 100 rows give 20 invalid and 80 valid names.
         /// </summary>
-        private void CreateGenericProductData(int multiplier)
+        private void CreateGenericProductData(int recordCount)
         {
-            for (int i = 0; i < multiplier; i++)
+            for (int i = 0; i < recordCount; i++)
             {
                 if (i % 5 == 0)
                 {

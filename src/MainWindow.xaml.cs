@@ -36,13 +36,13 @@ namespace QuickEntryMutliSkuPopup
                 DataGridCopyAndPaste.Columns.RemoveAt(1);
             for (int i = 0; i < 5; i++)
             {
-                DataGridTextColumn mySortMemberColumn = new DataGridTextColumn
+                DataGridTextColumn shipDateColumn = new DataGridTextColumn
                 {
                     Header = DateTime.Now.AddDays(i).ToString("MM/dd/yyyy"),
                     Binding = new System.Windows.Data.Binding("column" + Convert.ToString(i + 1)),
                     Width = DataGridLength.Auto
                 };
-                DataGridCopyAndPaste.Columns.Add(mySortMemberColumn);
+                DataGridCopyAndPaste.Columns.Add(shipDateColumn);
             }
             // Clearing ItemsSource first and then assigning a fresh collection replaces any
             // earlier rows and edits with 100 new sample rows.
